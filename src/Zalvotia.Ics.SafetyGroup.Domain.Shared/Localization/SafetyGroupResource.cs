@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.SafetyGroup.Localization;
+
+public class SafetyGroupResource
+{
+}
