@@ -1,6 +1,7 @@
 // Stand-in for the Ics module packages (not served here): the contracts modules SafetyGroup depends
 // on, the two localization resources it names, and the feature and permission groups it folds and
-// gates, each with one feature or permission that has a child.
+// gates: a feature in each feature group (Ics.Gas's with a child), and a permission with a child in
+// each permission group.
 using Volo.Abp.Authorization.Permissions;
 using Volo.Abp.Features;
 using Volo.Abp.Modularity;
