@@ -48,10 +48,10 @@ public class SafetyGroupPermissionDefinitionProvider : PermissionDefinitionProvi
         {
             // One checker instance is shared by all permissions of the group; it holds only the
             // feature name.
-            var fireStateChecker = new SafetyGroupSimpleStateChecker(featureName);
+            var stateChecker = new SafetyGroupSimpleStateChecker(featureName);
             foreach (var permission in group.GetPermissionsWithChildren())
             {
-                permission.StateCheckers.Add(fireStateChecker);
+                permission.StateCheckers.Add(stateChecker);
             }
         }
     }
